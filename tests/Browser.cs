@@ -11,7 +11,7 @@ static class Browser
 {
     public static readonly string Src = FindSrc(AppContext.BaseDirectory);
     static readonly string Url = (Environment.GetEnvironmentVariable("SITE_URL") ?? "http://localhost:8080") + "/admincp/";
-    static readonly string ConnectionString = XDocument.Load(Path.Combine(Src, "Web.config")).Descendants("add").First(e => (string)e.Attribute("name") == "admincp").Attribute("connectionString").Value;
+    static readonly string ConnectionString = XDocument.Load(Path.Combine(Src, "Web.config")).Descendants("add").First(e => (string)e.Attribute("name") == "admincp").Attribute("connectionString").Value + ";Allow User Variables=true";
     static readonly HttpClient Http = new HttpClient();
 
     static string FindSrc(string dir) => File.Exists(Path.Combine(dir, "src", "Web.config")) ? Path.Combine(dir, "src") : FindSrc(Path.GetDirectoryName(dir.TrimEnd('/')));

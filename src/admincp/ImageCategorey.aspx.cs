@@ -37,10 +37,18 @@ public partial class admincp_ImageCategorey : System.Web.UI.Page
         {
             ((ImageButton)e.Row.FindControl("btn_Update")).Attributes.Add("IG_ID", DataBinder.Eval(e.Row.DataItem, "IG_ID").ToString());
             ((ImageButton)e.Row.FindControl("btn_Update")).Attributes.Add("index", e.Row.RowIndex.ToString());
+            ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("IG_ID", DataBinder.Eval(e.Row.DataItem, "IG_ID").ToString());
+            ((ImageButton)e.Row.FindControl("btn_Edit")).Attributes.Add("index", e.Row.RowIndex.ToString());
         }
     }
     protected void btn_Edit_Click(object sender, ImageClickEventArgs e)
     {
+        ImageButton img = (ImageButton)sender;
+        grd_ImageCategory.EditIndex = Convert.ToInt32(img.Attributes["index"]);
+        grd_ImageCategory.DataSource = fn.sp_ImageCategory_SelectAll();
+        grd_ImageCategory.DataBind();
+        ((ImageButton)grd_ImageCategory.Rows[grd_ImageCategory.EditIndex].FindControl("btn_Update")).Visible = true;
+        ((ImageButton)grd_ImageCategory.Rows[grd_ImageCategory.EditIndex].FindControl("btn_Cancel")).Visible = true;
     }
     protected void btn_Delete_Click(object sender, ImageClickEventArgs e)
     {
