@@ -45,14 +45,16 @@ static class Browser
     // The name of the control whose id ends in id, in the table row that shows rowText (or anywhere).
     public static string Name(string html, string id, string rowText = null)
     {
-        if (rowText != null)
-        {
-            int at = html.IndexOf(rowText);
-            Assert.True(at >= 0, rowText + " is not on the page");
-            int start = html.LastIndexOf("<tr", at);
-            html = html.Substring(start, html.IndexOf("</tr>", at) - start);
-        }
-        return Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+        return Regex.Match(rowText == null ? html : Row(html, rowText), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+    }
+
+    // The table row that shows rowText.
+    public static string Row(string html, string rowText)
+    {
+        int at = html.IndexOf(rowText);
+        Assert.True(at >= 0, rowText + " is not on the page");
+        int start = html.LastIndexOf("<tr", at);
+        return html.Substring(start, html.IndexOf("</tr>", at) - start);
     }
 
     static string Read(HttpResponseMessage response)

@@ -31,6 +31,10 @@ public partial class admincp_ViewStaticPages : System.Web.UI.Page
             ((HyperLink)e.Row.FindControl("HL_Edit")).NavigateUrl = "UpdateStaticPage.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString();
             ((HyperLink)e.Row.FindControl("HL_Browse")).NavigateUrl = "~/Page.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString();
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("CD_ID", DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString());
+            ((ImageButton)e.Row.FindControl("btn_Up")).Attributes.Add("CD_ID", DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString());
+            ((ImageButton)e.Row.FindControl("btn_Down")).Attributes.Add("CD_ID", DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString());
+            ((CheckBox)e.Row.FindControl("chk_CD_Active")).Attributes.Add("CD_ID", DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString());
+            ((CheckBox)e.Row.FindControl("chk_CD_Active")).Checked = DataBinder.Eval(e.Row.DataItem, "CD_Active").ToString() == "1";
         }
     }
     protected void ddl_Type_SelectedIndexChanged(object sender, EventArgs e)

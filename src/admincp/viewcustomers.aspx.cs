@@ -18,7 +18,7 @@ public partial class admincp_viewcustomers : System.Web.UI.Page
         ((HyperLink)Page.Master.FindControl("HL_Add")).Attributes.Add("w", "970px");
         ((HyperLink)Page.Master.FindControl("HL_Add")).Visible = true;
 
-        ((HyperLink)Page.Master.FindControl("HL_Refresh")).NavigateUrl = "Viewcustomers.aspx";
+        ((HyperLink)Page.Master.FindControl("HL_Refresh")).NavigateUrl = "viewcustomers.aspx";
         ((HyperLink)Page.Master.FindControl("HL_Refresh")).Visible = true;
         ((Image)Page.Master.FindControl("img_Reafrsh")).Visible = true;
         ((Image)Page.Master.FindControl("img_Add")).Visible = true;
