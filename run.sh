@@ -27,12 +27,16 @@ dotnet build src/Site.csproj -nologo -v q
 stop() {
     nginx -p "$root" -c conf/nginx.conf -s stop 2>/dev/null || true
     pkill -f "fastcgi-mono-server4.exe /applications=/:$root/src" || true
+    while pgrep -f "fastcgi-mono-server4.exe /applications=/:$root/src" >/dev/null || [ -e /tmp/admincp-nginx.pid ]; do sleep 0.2; done
 }
 stop
-nohup fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >/tmp/admincp-mono.log 2>&1 &
 nginx -p "$root" -c conf/nginx.conf
 export SITE_URL=http://127.0.0.1:8080
 for i in $(seq 120); do
+    # fastcgi-mono-server4 exits when port 9000 is still held by the last run's connections: start it again
+    if ! pgrep -f "fastcgi-mono-server4.exe /applications=/:$root/src" >/dev/null; then
+        nohup fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >/tmp/admincp-mono.log 2>&1 &
+    fi
     curl -sf -o /dev/null "$SITE_URL/admincp/Default.aspx" && break
     sleep 1
 done

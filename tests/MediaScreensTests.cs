@@ -1,9 +1,5 @@
-using System.Text.RegularExpressions;
-
 public class MediaScreensTests
 {
-    static string TextBox(string html, string value) => Browser.Name(Regex.Match(html, "<input [^>]*value=\"" + value + "\"[^>]*>").Value, "ctl\\d+");
-
     [Fact]
     public void GalleryTypesAreEditedAndDeleted()
     {
@@ -12,7 +8,7 @@ public class MediaScreensTests
         Assert.Contains("Portraits", html);
 
         html = Browser.Click("GallaryType.aspx", html, Browser.Name(html, "btn_Edit", "Landscapes"));
-        string box = TextBox(html, "Landscapes");
+        string box = Browser.Name(html, "ctl\\d+", "Landscapes");
         string update = Browser.Name(html, "btn_Update", "Landscapes");
         string empty = Browser.Post("GallaryType.aspx", html, (box, ""), (update + ".x", "1"), (update + ".y", "1"));
         Assert.Contains("Please enter Gallery name.", empty);
@@ -23,7 +19,7 @@ public class MediaScreensTests
 
         html = Browser.Click("GallaryType.aspx", html, Browser.Name(html, "btn_Edit", "Portraits"));
         html = Browser.Click("GallaryType.aspx", html, Browser.Name(html, "btn_Cancel", "Portraits"));
-        Assert.Equal("", TextBox(html, "Portraits"));
+        Assert.DoesNotContain("value=\"Portraits\"", html);
 
         html = Browser.Click("GallaryType.aspx", html, Browser.Name(html, "btn_Delete", "Portraits"));
         Assert.DoesNotContain("Portraits", html);
@@ -58,7 +54,7 @@ public class MediaScreensTests
         Assert.Contains("Category has been added successfully", html);
 
         html = Browser.Click("ImageCategorey.aspx", html, Browser.Name(html, "btn_Edit", "Nature"));
-        string box = TextBox(html, "Nature");
+        string box = Browser.Name(html, "ctl\\d+", "Nature");
         string update = Browser.Name(html, "btn_Update", "Nature");
         Assert.Contains("Please fill Category name", Browser.Post("ImageCategorey.aspx", html, (box, " "), (update + ".x", "1"), (update + ".y", "1")));
         html = Browser.Post("ImageCategorey.aspx", html, (box, "Wildlife"), (update + ".x", "1"), (update + ".y", "1"));
