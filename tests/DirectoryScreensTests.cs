@@ -52,8 +52,9 @@ public class DirectoryScreensTests
     [Fact]
     public void ClientsAreDeletedAndTheXmlFileFollows()
     {
-        Browser.Db("DELETE FROM Customers; INSERT INTO Customers (customer_name) VALUES ('Delta'), ('Echo');");
+        Browser.Db("DELETE FROM Customers; INSERT INTO Customers (customer_name) VALUES ('<b>Delta</b>'), ('Echo');");
         string html = Browser.Get("viewcustomers.aspx");
+        Assert.Contains("&lt;b&gt;Delta&lt;/b&gt;", html);
         html = Browser.Click("viewcustomers.aspx", html, Browser.Name(html, "btn_Delete", "Delta"));
         Assert.DoesNotContain("Delta", html);
         Assert.Equal("Echo", Browser.Db("SELECT GROUP_CONCAT(customer_name) FROM Customers"));

@@ -27,7 +27,7 @@ public partial class admincp_ViewStaticPages : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ((Label)e.Row.FindControl("lbl_CD_EDataTypeName")).Text = DataBinder.Eval(e.Row.DataItem, "CD_EDataTypeName").ToString();
+            ((Label)e.Row.FindControl("lbl_CD_EDataTypeName")).Text = HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "CD_EDataTypeName").ToString());
             ((HyperLink)e.Row.FindControl("HL_Edit")).NavigateUrl = "UpdateStaticPage.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString();
             ((HyperLink)e.Row.FindControl("HL_Browse")).NavigateUrl = "~/Page.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString();
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("CD_ID", DataBinder.Eval(e.Row.DataItem, "CD_ID").ToString());

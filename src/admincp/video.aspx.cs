@@ -31,30 +31,30 @@ public partial class admincp_video : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string link = txt_V_Link.Text;
-        string constant;
-        if (link.ToLower().Contains("color"))
-        {
-            constant = link.Substring(15, 3);
-            link = link.Replace(constant, "640");
-            constant = link.Substring(28, 3);
-            link = link.Replace(constant, "385");
-            constant = link.Substring(126, 8);
-            link = link.Replace(constant, "0x3a2c21");
-            constant = link.Substring(146, 8);
-            link = link.Replace(constant, "0x3a2c21");
-        }
-        else
-        {
-            constant = link.Substring(15, 3);
-            link = link.Replace(constant, "640");
-            constant = link.Substring(28, 3);
-            link = link.Replace(constant, "385");
-            constant = link.Substring(126, 8);
-            link = link.Replace("fs=1", "fs=1?color1=0x3a2c21&amp;color2=0x3a2c21");
-        }
         try
         {
+            string link = txt_V_Link.Text;
+            string constant;
+            if (link.ToLower().Contains("color"))
+            {
+                constant = link.Substring(15, 3);
+                link = link.Replace(constant, "640");
+                constant = link.Substring(28, 3);
+                link = link.Replace(constant, "385");
+                constant = link.Substring(126, 8);
+                link = link.Replace(constant, "0x3a2c21");
+                constant = link.Substring(146, 8);
+                link = link.Replace(constant, "0x3a2c21");
+            }
+            else
+            {
+                constant = link.Substring(15, 3);
+                link = link.Replace(constant, "640");
+                constant = link.Substring(28, 3);
+                link = link.Replace(constant, "385");
+                constant = link.Substring(126, 8);
+                link = link.Replace("fs=1", "fs=1?color1=0x3a2c21&amp;color2=0x3a2c21");
+            }
             lbl_Error.Text = "";
             fn.sp_Vidio_Add(link, TextBox1.Text);
             txt_V_Link.Text = TextBox1.Text = "";
