@@ -1,8 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/admincp/MasterPage.master" AutoEventWireup="true" Inherits="admincp_GallaryType" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Label ID="lbl_Error" runat="server" />
-    <asp:GridView ID="grd_Vidio" runat="server" AutoGenerateColumns="false" DataKeyNames="GT_ID" AllowPaging="true" PageSize="10"
-        OnRowDataBound="grd_Vidio_RowDataBound" OnPageIndexChanging="grd_Vidio_PageIndexChanging">
+    <asp:GridView ID="grd_GallaryType" runat="server" AutoGenerateColumns="false" DataKeyNames="GT_ID" AllowPaging="true" PageSize="10"
+        OnRowDataBound="grd_GallaryType_RowDataBound" OnPageIndexChanging="grd_GallaryType_PageIndexChanging">
         <Columns>
             <asp:BoundField DataField="GT_ID" HeaderText="#" ReadOnly="true" />
             <asp:HyperLinkField DataNavigateUrlFields="GT_ID" DataNavigateUrlFormatString="Gallery.aspx?id={0}" Text="Images" />

@@ -2,8 +2,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Label ID="lbl_GallaryName" runat="server" />
     <asp:Label ID="lbl_Error" runat="server" />
-    <asp:GridView ID="grd_Vidio" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"
-        OnRowDataBound="grd_Vidio_RowDataBound" OnPageIndexChanging="grd_Vidio_PageIndexChanging">
+    <asp:GridView ID="grd_Gallery" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"
+        OnRowDataBound="grd_Gallery_RowDataBound" OnPageIndexChanging="grd_Gallery_PageIndexChanging">
         <Columns>
             <asp:ImageField DataImageUrlField="G_Image" DataImageUrlFormatString="~/uploads/{0}" />
             <asp:TemplateField>

@@ -28,8 +28,8 @@ public partial class admincp_Gallery : System.Web.UI.Page
             {
                 DataRow dr = fn.sp_GallaryType_SelectOne(Convert.ToInt64(Request.QueryString["id"]));
                 lbl_GallaryName.Text = dr["GT_EName"].ToString();
-                grd_Vidio.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
-                grd_Vidio.DataBind();
+                grd_Gallery.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
+                grd_Gallery.DataBind();
             }
             else
             {
@@ -37,26 +37,26 @@ public partial class admincp_Gallery : System.Web.UI.Page
             }
         }
     }
-    protected void grd_Vidio_RowDataBound(object sender, GridViewRowEventArgs e)
+    protected void grd_Gallery_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("G_ID", DataBinder.Eval(e.Row.DataItem, "G_ID").ToString());
         }
     }
-    protected void grd_Vidio_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    protected void grd_Gallery_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
-        grd_Vidio.PageIndex = e.NewPageIndex;
-        grd_Vidio.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
-        grd_Vidio.DataBind();
+        grd_Gallery.PageIndex = e.NewPageIndex;
+        grd_Gallery.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
+        grd_Gallery.DataBind();
     }
     protected void btn_Delete_Click(object sender, ImageClickEventArgs e)
     {
         lbl_Error.Text = "";
         ImageButton btn = (ImageButton)sender;
         fn.sp_Gallery_Delete(btn.Attributes["G_ID"].ToString());
-        grd_Vidio.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
-        grd_Vidio.DataBind();
+        grd_Gallery.DataSource = fn.sp_Gallery_SelectAll(Convert.ToInt64(Request.QueryString["id"]));
+        grd_Gallery.DataBind();
         lbl_Error.Text = "Image Deleted successfully.";
     }
 }

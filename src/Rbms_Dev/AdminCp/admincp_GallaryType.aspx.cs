@@ -11,7 +11,7 @@ public class admincp_GallaryType : System.Web.UI.Page, System.Web.SessionState.I
 {
     protected Label Label1;
     protected Label lbl_Error;
-    protected GridView grd_Vidio;
+    protected GridView grd_GallaryType;
 
     Functions fn = new Functions();
 
@@ -32,41 +32,41 @@ public class admincp_GallaryType : System.Web.UI.Page, System.Web.SessionState.I
        
         if (!IsPostBack)
         {
-            grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-            grd_Vidio.DataBind();
+            grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+            grd_GallaryType.DataBind();
         }
     }
-    protected void grd_Vidio_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    protected void grd_GallaryType_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
-        grd_Vidio.PageIndex = e.NewPageIndex;
-        grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-        grd_Vidio.DataBind();
+        grd_GallaryType.PageIndex = e.NewPageIndex;
+        grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+        grd_GallaryType.DataBind();
     }
     protected void btn_Delete_Click(object sender, ImageClickEventArgs e)
     {
         lbl_Error.Text = "";
         ImageButton btn_Delete = (ImageButton)sender;
         fn.sp_GallaryType_Delete(btn_Delete.Attributes["GT_ID"].ToString());
-        grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-        grd_Vidio.DataBind();
+        grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+        grd_GallaryType.DataBind();
         lbl_Error.Text = "Photo Gallery deleted successfully";
     }
     protected void btn_Edit_Click(object sender, ImageClickEventArgs e)
     {
         lbl_Error.Text = "";
         ImageButton btn_Edit = (ImageButton)sender;
-        grd_Vidio.EditIndex = Convert.ToInt32(btn_Edit.Attributes["index"]);
-        grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-        grd_Vidio.DataBind();
-        ((ImageButton)grd_Vidio.Rows[Convert.ToInt32(btn_Edit.Attributes["index"])].FindControl("btn_Update")).Visible = true;
-        ((ImageButton)grd_Vidio.Rows[Convert.ToInt32(btn_Edit.Attributes["index"])].FindControl("btn_Cancel")).Visible = true;
+        grd_GallaryType.EditIndex = Convert.ToInt32(btn_Edit.Attributes["index"]);
+        grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+        grd_GallaryType.DataBind();
+        ((ImageButton)grd_GallaryType.Rows[Convert.ToInt32(btn_Edit.Attributes["index"])].FindControl("btn_Update")).Visible = true;
+        ((ImageButton)grd_GallaryType.Rows[Convert.ToInt32(btn_Edit.Attributes["index"])].FindControl("btn_Cancel")).Visible = true;
     }
     protected void btn_Update_Click(object sender, ImageClickEventArgs e)
     {
         lbl_Error.Text = "";
         ImageButton btn_Update = (ImageButton)sender;
-        string ID = grd_Vidio.DataKeys[Convert.ToInt32(btn_Update.Attributes["index"])].Value.ToString();
-        GridViewRow row = grd_Vidio.Rows[Convert.ToInt32(btn_Update.Attributes["index"])];
+        string ID = grd_GallaryType.DataKeys[Convert.ToInt32(btn_Update.Attributes["index"])].Value.ToString();
+        GridViewRow row = grd_GallaryType.Rows[Convert.ToInt32(btn_Update.Attributes["index"])];
         string type_name = ((TextBox)row.Cells[2].Controls[0]).Text;
         if (type_name == "")
         {
@@ -74,18 +74,18 @@ public class admincp_GallaryType : System.Web.UI.Page, System.Web.SessionState.I
             return;
         }
         fn.sp_GallaryType_Update(Convert.ToInt64(ID), type_name);
-        grd_Vidio.EditIndex = -1;
-        grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-        grd_Vidio.DataBind();
+        grd_GallaryType.EditIndex = -1;
+        grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+        grd_GallaryType.DataBind();
         lbl_Error.Text = "The record has been updated successfully";
     }
     protected void btn_Cancel_Click(object sender, ImageClickEventArgs e)
     {
-        grd_Vidio.EditIndex = -1;
-        grd_Vidio.DataSource = fn.sp_GallaryType_SelectAll();
-        grd_Vidio.DataBind();
+        grd_GallaryType.EditIndex = -1;
+        grd_GallaryType.DataSource = fn.sp_GallaryType_SelectAll();
+        grd_GallaryType.DataBind();
     }
-    protected void grd_Vidio_RowDataBound(object sender, GridViewRowEventArgs e)
+    protected void grd_GallaryType_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
