@@ -6,7 +6,7 @@
             <asp:TemplateField>
                 <ItemTemplate>
                     <asp:CheckBox ID="chk_E_Active" runat="server" AutoPostBack="true" OnCheckedChanged="chk_E_Active_CheckedChanged" />
-                    <asp:Label ID="lbl_CD_EDataTypeName" runat="server" />
+                    <asp:Label ID="lbl_Company_name" runat="server" />
                     <asp:HyperLink ID="HL_Edit" runat="server" Text="Edit" />
                     <asp:ImageButton ID="btn_Delete" runat="server" AlternateText="Delete" OnClick="btn_Delete_Click" />
                 </ItemTemplate>

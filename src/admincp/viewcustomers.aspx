@@ -5,7 +5,7 @@
         <Columns>
             <asp:TemplateField>
                 <ItemTemplate>
-                    <asp:Label ID="lbl_CD_EDataTypeName" runat="server" />
+                    <asp:Label ID="lbl_customer_name" runat="server" />
                     <asp:HyperLink ID="HL_Edit" runat="server" Text="Edit" />
                     <asp:ImageButton ID="btn_Delete" runat="server" AlternateText="Delete" OnClick="btn_Delete_Click" />
                 </ItemTemplate>

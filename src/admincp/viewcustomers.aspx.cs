@@ -33,7 +33,7 @@ public partial class admincp_viewcustomers : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ((Label)e.Row.FindControl("lbl_CD_EDataTypeName")).Text = HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "customer_name").ToString());
+            ((Label)e.Row.FindControl("lbl_customer_name")).Text = HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "customer_name").ToString());
             ((HyperLink)e.Row.FindControl("HL_Edit")).NavigateUrl = "Addcustomers.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "customer_ID").ToString();
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("Customer_ID", DataBinder.Eval(e.Row.DataItem, "customer_ID").ToString());
         }

@@ -46,7 +46,7 @@ public class admincp_veiwagenceis : System.Web.UI.Page, System.Web.SessionState.
             {
                 ((CheckBox)e.Row.FindControl("chk_E_Active")).Checked = false;
             }
-            ((Label)e.Row.FindControl("lbl_CD_EDataTypeName")).Text = HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "Company_name").ToString());
+            ((Label)e.Row.FindControl("lbl_Company_name")).Text = HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "Company_name").ToString());
             ((HyperLink)e.Row.FindControl("HL_Edit")).NavigateUrl = "AddAgencies.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "Company_ID").ToString();
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("Comp_ID", DataBinder.Eval(e.Row.DataItem, "Company_ID").ToString());
         }
