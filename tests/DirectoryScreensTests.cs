@@ -84,7 +84,7 @@ public class DirectoryScreensTests
         Assert.Contains("Number: 555", html);
         Assert.DoesNotContain("Bob", html);
 
-        html = Browser.Click("ViewContactus.aspx", html, Browser.Name(html, "ImageButton1", "Alice"));
+        html = Browser.Click("ViewContactus.aspx", html, Browser.Name(html, "btn_Delete", "Alice"));
         Assert.Contains("No data", html);
         Assert.Equal("Bob", Browser.Db("SELECT GROUP_CONCAT(CU_FullName) FROM ContactUs"));
     }

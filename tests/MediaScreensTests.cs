@@ -96,15 +96,15 @@ public class MediaScreensTests
         string embed = "<object width=\"425\" height=\"344\"><param name=\"movie\" value=\"http://www.youtube.com/v/abc&hl=en&fs=1\"></param><param name=\"allowFullScreen\" value=\"true\"></param>"
             + "<embed src=\"http://www.youtube.com/v/abc&hl=en&fs=1\" type=\"application/x-shockwave-flash\" allowfullscreen=\"true\" width=\"425\" height=\"344\"></embed></object>";
         string html = Browser.Get("video.aspx");
-        html = Browser.Post("video.aspx", html, (Browser.Name(html, "txt_V_Link"), "<iframe src=\"https://www.youtube.com/embed/abc\"></iframe>"), (Browser.Name(html, "Button1"), "Add"));
+        html = Browser.Post("video.aspx", html, (Browser.Name(html, "txt_V_Link"), "<iframe src=\"https://www.youtube.com/embed/abc\"></iframe>"), (Browser.Name(html, "btn_Add"), "Add"));
         Assert.Equal("0", Browser.Db("SELECT COUNT(*) FROM Vidio"));
-        html = Browser.Post("video.aspx", html, (Browser.Name(html, "txt_V_Link"), embed), (Browser.Name(html, "TextBox1"), "Launch"), (Browser.Name(html, "Button1"), "Add"));
+        html = Browser.Post("video.aspx", html, (Browser.Name(html, "txt_V_Link"), embed), (Browser.Name(html, "txt_V_Title"), "Launch"), (Browser.Name(html, "btn_Add"), "Add"));
         Assert.Contains("video has been added successfully", html);
         string stored = Browser.Db("SELECT V_Link FROM Vidio");
         Assert.Contains("<object width=\"640\" height=\"385\">", stored);
         Assert.Contains("fs=1?color1=0x3a2c21&amp;color2=0x3a2c21", stored);
 
-        html = Browser.Click("video.aspx", html, Browser.Name(html, "ImageButton1", "Launch"));
+        html = Browser.Click("video.aspx", html, Browser.Name(html, "btn_Delete", "Launch"));
         Assert.DoesNotContain("Launch", html);
         Assert.Equal("0", Browser.Db("SELECT COUNT(*) FROM Vidio"));
     }

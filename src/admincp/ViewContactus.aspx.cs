@@ -15,7 +15,7 @@ public partial class admincp_ViewContactus : System.Web.UI.Page
         ((HyperLink)this.Page.Master.FindControl("HL_Refresh")).NavigateUrl = "ViewContactus.aspx?type=1";
         ((HyperLink)this.Page.Master.FindControl("HL_Refresh")).Visible = true;
         ((System.Web.UI.WebControls.Image)this.Page.Master.FindControl("img_Reafrsh")).Visible = true;
-        Label1.Text = Title = "Contact Messages";
+        lbl_Title.Text = Title = "Contact Messages";
         if (!IsPostBack)
         {
             grd_ContactUs.EmptyDataText = "No data";
@@ -42,7 +42,7 @@ public partial class admincp_ViewContactus : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ((ImageButton)e.Row.FindControl("ImageButton1")).OnClientClick = "return confirm('Are you sure you want delete this record?');";
+            ((ImageButton)e.Row.FindControl("btn_Delete")).OnClientClick = "return confirm('Are you sure you want delete this record?');";
             ((Label)e.Row.FindControl("lbl_CU_FullName")).Text = "Name: " + HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "CU_FullName").ToString());
             ((Label)e.Row.FindControl("lbl_CU_Email")).Text = "Number: " + HttpUtility.HtmlEncode(DataBinder.Eval(e.Row.DataItem, "CU_Email").ToString());
 

@@ -29,7 +29,7 @@ public partial class admincp_video : System.Web.UI.Page
             lbl_Error.Text = ex.Message;
         }
     }
-    protected void Button1_Click(object sender, EventArgs e)
+    protected void btn_Add_Click(object sender, EventArgs e)
     {
         try
         {
@@ -56,8 +56,8 @@ public partial class admincp_video : System.Web.UI.Page
                 link = link.Replace("fs=1", "fs=1?color1=0x3a2c21&amp;color2=0x3a2c21");
             }
             lbl_Error.Text = "";
-            fn.sp_Vidio_Add(link, TextBox1.Text);
-            txt_V_Link.Text = TextBox1.Text = "";
+            fn.sp_Vidio_Add(link, txt_V_Title.Text);
+            txt_V_Link.Text = txt_V_Title.Text = "";
             lbl_Error.Text = "video has been added successfully";
             grd_Vidio.DataSource = fn.sp_Vidio_SelectAll();
             grd_Vidio.DataBind();
@@ -76,7 +76,7 @@ public partial class admincp_video : System.Web.UI.Page
     protected void grd_Vidio_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {
         lbl_Error.Text = "";
-        fn.sp_Vidio_Delete((grd_Vidio.DataKeys[e.RowIndex].Value.ToString()));
+        fn.sp_Vidio_Delete(grd_Vidio.DataKeys[e.RowIndex].Value.ToString());
         grd_Vidio.DataSource = fn.sp_Vidio_SelectAll();
         grd_Vidio.DataBind();
     }
@@ -84,7 +84,7 @@ public partial class admincp_video : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            ((ImageButton)e.Row.FindControl("ImageButton1")).OnClientClick = "return window.confirm('Do you want delete this record?');";
+            ((ImageButton)e.Row.FindControl("btn_Delete")).OnClientClick = "return window.confirm('Do you want delete this record?');";
         }
     }
 }
