@@ -54,8 +54,8 @@ public partial class admincp_ImageCategorey : System.Web.UI.Page
     {
         lbl_Error.Text = "";
         ImageButton img = (ImageButton)sender;
-        string s = fn.sp_ImageCategory_Delete(Convert.ToInt32(img.Attributes["IG_ID"]));
-        if (s == "no")
+        string result = fn.sp_ImageCategory_Delete(Convert.ToInt32(img.Attributes["IG_ID"]));
+        if (result == "no")
         {
             lbl_Error.Text = "Warning: this category used by Images, You can not delete it.";
             return;
@@ -74,10 +74,10 @@ public partial class admincp_ImageCategorey : System.Web.UI.Page
     {
         lbl_Error.Text = "";
         ImageButton img = (ImageButton)sender;
-        string s = ((TextBox)grd_ImageCategory.Rows[Convert.ToInt32(img.Attributes["index"])].Cells[1].Controls[0]).Text.Trim();
-        if (s != "")
+        string name = ((TextBox)grd_ImageCategory.Rows[Convert.ToInt32(img.Attributes["index"])].Cells[1].Controls[0]).Text.Trim();
+        if (name != "")
         {
-            fn.sp_ImageCategory_Update(Convert.ToInt32(img.Attributes["IG_ID"]), s, User.Identity.Name);
+            fn.sp_ImageCategory_Update(Convert.ToInt32(img.Attributes["IG_ID"]), name, User.Identity.Name);
             grd_ImageCategory.EditIndex = -1;
             grd_ImageCategory.DataSource = fn.sp_ImageCategory_SelectAll();
             grd_ImageCategory.DataBind();

@@ -56,8 +56,8 @@ public partial class admincp_ViewImages : System.Web.UI.Page
         {
             lbl_Error.Text = "";
             ImageButton img = (ImageButton)sender;
-            string msf = fn.sp_Images_Delete(img.Attributes["IM_File"].ToString());
-            if (msf.ToLower() == "no")
+            string result = fn.sp_Images_Delete(img.Attributes["IM_File"].ToString());
+            if (result.ToLower() == "no")
             {
                 lbl_Error.Text = "This image is used, you can not delete it.";
             }
