@@ -15,8 +15,7 @@ public partial class admincp_SiteSetting : System.Web.UI.Page
         Title = "Site Settings";
         if (!IsPostBack)
         {
-            DataTable dt = new DataTable();
-            dt = fn.SP_General_Data_SelectAll();
+            DataTable dt = fn.SP_General_Data_SelectAll();
             txt_1.Text = dt.Rows[0]["GD_Description"].ToString();
             txt_2.Text = dt.Rows[1]["GD_Description"].ToString();
             txt_3.Text = dt.Rows[2]["GD_Description"].ToString();
