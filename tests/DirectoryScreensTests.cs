@@ -101,7 +101,7 @@ public class DirectoryScreensTests
         html = Browser.Post("ViewReplys.aspx", html, (filter, "0"), ("__EVENTTARGET", filter));
         Assert.DoesNotContain("Shown", html);
 
-        html = Tick("ViewReplys.aspx", html, "Muted", "chk_E_ShowInHome", "on");
+        html = Tick("ViewReplys.aspx", html, "Muted", "chk_C_Active", "on");
         Assert.Equal("1,1", Browser.Db("SELECT GROUP_CONCAT(C_Active) FROM Comments"));
         html = Browser.Get("ViewReplys.aspx");
         html = Browser.Click("ViewReplys.aspx", html, Browser.Name(html, "btn_Delete", "Muted"));

@@ -19,7 +19,7 @@
             <asp:BoundField DataField="C_Date" HeaderText="Date" />
             <asp:TemplateField>
                 <ItemTemplate>
-                    <asp:CheckBox ID="chk_E_ShowInHome" runat="server" AutoPostBack="true" OnCheckedChanged="chk_E_ShowInHome_CheckedChanged" />
+                    <asp:CheckBox ID="chk_C_Active" runat="server" AutoPostBack="true" OnCheckedChanged="chk_C_Active_CheckedChanged" />
                     <asp:ImageButton ID="btn_Delete" runat="server" AlternateText="Delete" OnClick="btn_Delete_Click" />
                 </ItemTemplate>
             </asp:TemplateField>

@@ -33,14 +33,14 @@ public partial class admincp_ViewReplys : System.Web.UI.Page
         {
             e.Row.Cells[3].Text = Convert.ToDateTime(DataBinder.Eval(e.Row.DataItem, "C_Date")).ToString("yyyy/MM/dd");
             ((HyperLink)e.Row.FindControl("HL_View")).NavigateUrl = "ReadReply.aspx?id=" + DataBinder.Eval(e.Row.DataItem, "C_ID").ToString();
-            ((CheckBox)e.Row.FindControl("chk_E_ShowInHome")).Attributes.Add("ID", DataBinder.Eval(e.Row.DataItem, "C_ID").ToString());
+            ((CheckBox)e.Row.FindControl("chk_C_Active")).Attributes.Add("ID", DataBinder.Eval(e.Row.DataItem, "C_ID").ToString());
             if (DataBinder.Eval(e.Row.DataItem, "C_Active").ToString() == "1")
             {
-                ((CheckBox)e.Row.FindControl("chk_E_ShowInHome")).Checked = true;
+                ((CheckBox)e.Row.FindControl("chk_C_Active")).Checked = true;
             }
             else
             {
-                ((CheckBox)e.Row.FindControl("chk_E_ShowInHome")).Checked = false;
+                ((CheckBox)e.Row.FindControl("chk_C_Active")).Checked = false;
             }
             ((ImageButton)e.Row.FindControl("btn_Delete")).Attributes.Add("ID", DataBinder.Eval(e.Row.DataItem, "C_ID").ToString());
         }
@@ -60,15 +60,15 @@ public partial class admincp_ViewReplys : System.Web.UI.Page
         grd_Comments.DataBind();
         lbl_Error.Text = "Record deleted successfully";
     }
-    protected void chk_E_ShowInHome_CheckedChanged(object sender, EventArgs e)
+    protected void chk_C_Active_CheckedChanged(object sender, EventArgs e)
     {
         CheckBox chk = (CheckBox)sender;
-        string E_ShowInHome = "0";
+        string active = "0";
         if (chk.Checked)
         {
-            E_ShowInHome = "1";
+            active = "1";
         }
-        fn.Comment_UpdateShowinHome(chk.Attributes["ID"].ToString(), E_ShowInHome);
+        fn.Comment_UpdateShowinHome(chk.Attributes["ID"].ToString(), active);
         grd_Comments.DataSource = fn.sp_Comments_SelectAll(-1, Convert.ToInt32(ddl_C_Active.SelectedValue));
         grd_Comments.DataBind();
     }
